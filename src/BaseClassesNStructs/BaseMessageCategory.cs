@@ -147,10 +147,22 @@ namespace eBuzz.BaseClassesNStructs
 
         public static void InitializeSubscriptionLists()
         {
+            foreach (KeyValuePair<string, MessageCategoryInfo> catInfo in BaseMessageCategory.msgCatInfoList)
+            {
+                if (catInfo.Value.IsActive)
+                {
+                    BaseMessageCategory.subscriptionLists.GetOrAdd(
+                        catInfo.Key, new ConcurrentDictionary<UserInfoKey, UserInfo>());
+                }
+            }
         }
 
         public virtual eBuzzMessage ProcessMessage(Message oMessage)
         {
+            this.rawMessage = oMessage;
+            this.enrichedMessage = new eBuzzMessage();
+            this.enrichedMessage.MessageCatCode = this.messageCatCode;
+
             string[] keyValPairs = ((string)oMessage.Body).Split('|');
 
             // Manipulation Logic For Single Body Type Messages
