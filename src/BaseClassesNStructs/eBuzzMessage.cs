@@ -117,14 +117,14 @@ namespace eBuzz.BaseClassesNStructs
 		public UserInfo clone()
 		{
             // Copies ChannelIds into a new list, so the clone can change its channels without
-            // touching the original, but UserDetail is the same object in both. OnlineOption is
-            // not copied and stays null in the clone. If ChannelIds is null, the List<int>
-            // constructor throws ArgumentNullException.
+            // touching the original, but UserDetail is the same object in both. If ChannelIds is
+            // null, the List<int> constructor throws ArgumentNullException.
             return new UserInfo
             {
                 UserId = UserId,
                 GroupId = GroupId,
                 ChannelIds = new List<int>(ChannelIds), 
+                OnlineOption = OnlineOption,
                 UserDetail = UserDetail
             };
 		}
