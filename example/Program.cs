@@ -29,8 +29,13 @@ namespace eBuzz.Example
             Subscribe(Constants.C_S_TRADE_REAL, "U2", "Ravi");
 
             string code = args[0];
-            BaseMessageCategory category = (BaseMessageCategory)Activator.CreateInstance(
-                BaseMessageCategory.GetMessageCategoryType(code));
+            Type categoryType = BaseMessageCategory.GetMessageCategoryType(code);
+            if (categoryType == null)
+            {
+                Console.WriteLine("Unknown category: " + code);
+                return 1;
+            }
+            BaseMessageCategory category = (BaseMessageCategory)Activator.CreateInstance(categoryType);
             category.MessageCatCode = code;
             category.MessageFormatter = BaseMessageCategory.GetMessageCategoryFormatterText(code);
 

@@ -53,7 +53,7 @@ namespace eBuzz.BaseClassesNStructs
             MessageCategoryInfo ci;
             BaseMessageCategory.msgCatInfoList.TryGetValue(
                 messageCatCode, out ci);
-            return ci.MessageCategoryType;
+            return ci != null ? ci.MessageCategoryType : null;
         }
 
         public static string GetMessageCategoryFormatterText(
