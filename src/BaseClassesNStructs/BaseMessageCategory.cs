@@ -169,12 +169,12 @@ namespace eBuzz.BaseClassesNStructs
             if (keyValPairs.Length == 1)
             {
                 this.enrichedMessage.Subject = this.enrichedMessage.MessageCatCode;
-                this.enrichedMessage.MessageContent = this.FormatMessage(new string[] { keyValPairs[0].Replace('\u00E0', '|') });
+                this.enrichedMessage.MessageContent = this.FormatMessage(new string[] { keyValPairs[0].Replace(Constants.C_S_Alpha, '|') });
             }
             else
             {
-                this.enrichedMessage.Subject = keyValPairs[0].Replace('\u00E0', '|');
-                this.enrichedMessage.MessageContent = this.FormatMessage(new string[] { keyValPairs[1].Replace('\u00E0', '|') });
+                this.enrichedMessage.Subject = keyValPairs[0].Replace(Constants.C_S_Alpha, '|');
+                this.enrichedMessage.MessageContent = this.FormatMessage(new string[] { keyValPairs[1].Replace(Constants.C_S_Alpha, '|') });
             }
 
             // Now Update Subscribed_Users From System.Collections.Concurrent.ConcurrentDictionary messageCatCode
