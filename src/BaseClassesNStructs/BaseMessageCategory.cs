@@ -177,7 +177,7 @@ namespace eBuzz.BaseClassesNStructs
                 this.enrichedMessage.MessageContent = this.FormatMessage(new string[] { keyValPairs[1].Replace(Constants.C_S_Alpha, '|') });
             }
 
-            // Now Update Subscribed_Users From System.Collections.Concurrent.ConcurrentDictionary messageCatCode
+            // Now update the subscribed users from the subscription list of messageCatCode
             ConcurrentDictionary <UserInfoKey, UserInfo> dSubscribedUsers;
             if (BaseMessageCategory.SubscriptionLists.TryGetValue(
             this.enrichedMessage.MessageCatCode, out dSubscribedUsers))
@@ -187,7 +187,7 @@ namespace eBuzz.BaseClassesNStructs
             else
             {
                 this.enrichedMessage.SubscribedUsers = null;
-                eBuzz.BaseClassesNStructs.LogWriter.WriteErrorLog(
+                LogWriter.WriteErrorLog(
                    "eBuzzBaseType.cs", "BaseMessageCategory", "ProcessMessage",
                    this.enrichedMessage.MessageCatCode + " is either invalid or inactive Message Category");
             }
